@@ -39,7 +39,8 @@ namespace ADSL_Speed_Test_3
                     {
                         Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\ADSLSpeedTest");
                         StreamWriter sW = new StreamWriter(path);
-                        sW.WriteLine("ID=" + new Random().Next());
+                        ID = new Random().Next();
+                        sW.WriteLine("ID=" + ID);
                         sW.WriteLine("Nickname=");
                         sW.WriteLine("ISP=");
                         sW.WriteLine("Profile=");
